@@ -48,7 +48,7 @@ namespace SnakeKI.Tests
         {
             Player snake = new Player(new Point(0, 0), false);
             Player other = new Player(new Point(10, 10), true);
-            for (int i = 0; i < 10; i++)
+            for (int i = 1; i < 10; i++)
             {
                 snake.position[i] = new Point(9 - i, 0);
             }
