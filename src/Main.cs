@@ -55,12 +55,14 @@ namespace SnakeKI
             {
                 e.Graphics.DrawLine(gridPen, 0, (i * 25) - 1, this.canvas.Size.Width, (i * 25) - 1);
             }
+            gridPen.Dispose();
         }
 
         private void DrawFood(object sender, PaintEventArgs e)
         {
             Brush foodBackgroundBrush = new SolidBrush(Color.FromArgb(80, 220, 50));
             e.Graphics.FillRectangle(foodBackgroundBrush, food.position.X * 25, food.position.Y * 25, 24, 24);
+            foodBackgroundBrush.Dispose();
         }
 
         private void DrawAI(object sender, PaintEventArgs e)
@@ -75,6 +77,8 @@ namespace SnakeKI
                 e.Graphics.FillRectangle(snakeBodyBrush, ai.position[i].X * 25, ai.position[i].Y * 25, 24, 24);
             }
             e.Graphics.FillRectangle(snakeHeadBrush, ai.position[0].X * 25, ai.position[0].Y * 25, 24, 24);
+            snakeHeadBrush.Dispose();
+            snakeBodyBrush.Dispose();
         }
 
         private void DrawPlayer(object sender, PaintEventArgs e)
@@ -87,6 +91,8 @@ namespace SnakeKI
                 e.Graphics.FillRectangle(snakeBodyBrush, player.position[i].X * 25, player.position[i].Y * 25, 24, 24);
             }
             e.Graphics.FillRectangle(snakeHeadBrush, player.position[0].X * 25, player.position[0].Y * 25, 24, 24);
+            snakeHeadBrush.Dispose();
+            snakeBodyBrush.Dispose();
         }
 
         /// <summary>
