@@ -197,7 +197,7 @@ namespace SnakeKI
 
         public bool CheckForFood(Point food)
         {
-            return position[0] == food ? true : false;
+            return position[0] == food;
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace SnakeKI
         public void Eat()
         {
             this.length++;
-            position.Add(new Point(position[length - 2].X, position[length - 2].Y));
+            position.Add(position[length - 2]);
         }
 
         /// <summary>
@@ -216,10 +216,10 @@ namespace SnakeKI
         /// </summary>
         public bool Collide()
         {
-            bool flag = Die();
+            bool gameOver = Die();
             ResetDirection();
             Spawn();
-            return flag;
+            return gameOver;
         }
 
         /// <summary>
@@ -228,15 +228,15 @@ namespace SnakeKI
         /// </summary>
         private bool Die()
         {
-            bool flag = false;
+            bool gameOver = false;
             position.Clear();
             lives--;
             if (lives < 0)
             {
                 Respawn();
-                flag = true;
+                gameOver = true;
             }
-            return flag;
+            return gameOver;
         }
 
         private void Spawn()
