@@ -112,36 +112,32 @@ namespace SnakeKI
             canvas.Invalidate();
         }
 
-        /// <summary>
-        /// The parameter hides the field player; "this.player" below means the human snake and
-        /// "player" means whichever snake was passed in.
-        /// </summary>
-        private void MovePlayer(Player player)
+        private void MovePlayer(Player snake)
         {
-            if (!player.isAI)
+            if (!snake.isAI)
             {
                 // The human snake is checked against the AI body as it is after the AI's move this
                 // tick.
-                if (player.CheckCollision(ai))
+                if (snake.CheckCollision(ai))
                 {
                     // Collide returns true only when the human's lives went below zero. That
                     // resets the speed to its starting 200 ms. Setting ai.lives to -1 before
                     // Collide makes the AI's Die drop to -2 and refill through Respawn, which
                     // resets its length to 10. The AI's lives are then set to 4 after Collide.
-                    if (player.Collide())
+                    if (snake.Collide())
                     {
                         this.clock.Interval = 200;
                         ai.lives = -1;
                         ai.Collide();
                         ai.lives = 4;
                     }
-                    this.labelLives.Text = "♥ " + player.lives.ToString();
+                    this.labelLives.Text = "♥ " + snake.lives.ToString();
                 }
 
-                if (player.CheckForFood(food.position))
+                if (snake.CheckForFood(food.position))
                 {
-                    player.Eat();
-                    food.Generate(this.player.position, ai.position);
+                    snake.Eat();
+                    food.Generate(player.position, ai.position);
                     // Each human snack cuts the tick by 2 ms down to a floor of 16 ms. Starting
                     // from 200 ms this takes 92 snacks.
                     if(this.clock.Interval > 16)
@@ -154,18 +150,18 @@ namespace SnakeKI
             {
                 // The AI is checked against the human snake, which may already have respawned this
                 // tick if it crashed.
-                if (player.CheckCollision(this.player))
+                if (snake.CheckCollision(player))
                 {
-                    player.Collide();
+                    snake.Collide();
                     // Unlike the human branch, an AI game over here does not restart the human or
                     // reset the speed.
-                    kiLives.Text = "KI " + player.lives;
+                    kiLives.Text = "KI " + snake.lives;
                 }
 
-                if (player.CheckForFood(food.position)) 
+                if (snake.CheckForFood(food.position)) 
                 {
-                    player.Eat();
-                    food.Generate(this.player.position, ai.position);
+                    snake.Eat();
+                    food.Generate(player.position, ai.position);
                 }
             }
         }
@@ -189,7 +185,7 @@ namespace SnakeKI
             {
                 if(attempts == maxAttempts)
                 {
-                    firstAxis = random.Next(2) != 0 ? true : false;
+                    firstAxis = random.Next(2) != 0;
                 }
                 if(attempts == 1)
                 {
@@ -366,22 +362,21 @@ namespace SnakeKI
                     // passes and the AI may crash next tick.
                     if(directions.Count > 0)
                     {
-                        // This local hides the random field within the block.
-                        int random = this.random.Next(directions.Count);
+                        int index = random.Next(directions.Count);
 
-                        if (directions[random] == "up")
+                        if (directions[index] == "up")
                         {
                             ai.ChangeDirection(Keys.Up);
                         }
-                        else if (directions[random] == "right")
+                        else if (directions[index] == "right")
                         {
                             ai.ChangeDirection(Keys.Right);
                         }
-                        else if (directions[random] == "down")
+                        else if (directions[index] == "down")
                         {
                             ai.ChangeDirection(Keys.Down);
                         }
-                        else if (directions[random] == "left")
+                        else if (directions[index] == "left")
                         {
                             ai.ChangeDirection(Keys.Left);
                         }
