@@ -30,24 +30,24 @@ namespace SnakeKI
         /// </summary>
         public void Generate(List<Point> player, List<Point> ai)
         {
-            bool loopFlag = true;
-            while (loopFlag)
+            bool onSnake = true;
+            while (onSnake)
             {
-                loopFlag = false;
+                onSnake = false;
                 position.X = random.Next(46);
                 position.Y = random.Next(30);
                 for(int i = 0; i < player.Count; i++)
                 {
                     if(position == player[i])
                     {
-                        loopFlag = true;
+                        onSnake = true;
                     }
                 }
                 for(int i = 0; i < ai.Count; i++)
                 {
                     if (position == ai[i])
                     {
-                        loopFlag = true;
+                        onSnake = true;
                     }
                 }
             }
