@@ -17,6 +17,6 @@ namespace SnakeKI.Properties
             }
         }
 
-        private static Settings defaultInstance = (Settings)(SettingsBase.Synchronized((SettingsBase)new Settings()));
+        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
     }
 }
